@@ -18,10 +18,10 @@ namespace ValleNia
             do
             {
                 Console.Write("Enter a command ('help', 'exit', 'ip', 'md'): ");
-                // ReadLine returns null at end of input (closed stdin or redirected file), so
-                // ToLower would throw here; lowering makes commands case-insensitive, so "EXIT"
-                // also ends the loop.
-                input = Console.ReadLine().ToLower();
+                // ReadLine returns null at end of input (closed stdin or redirected file), which
+                // is taken as "exit"; lowering makes commands case-insensitive, so "EXIT" also
+                // ends the loop.
+                input = (Console.ReadLine() ?? "exit").ToLower();
 
                 switch (input)
                 {

@@ -99,5 +99,11 @@ namespace ValleNia.Tests
             Assert.Contains("Invalid command. Please try again.", output);
             Assert.DoesNotContain("Available commands:", output);
         }
+
+        [Fact]
+        public void EndOfInputEndsTheLoopLikeExit()
+        {
+            Assert.Contains("Echo: last words", Run("echo\nlast words\n"));
+        }
     }
 }
